@@ -24,6 +24,8 @@ public partial class RMScript : RandomMap
 	private int m_CurrentCTTriggerIndex = 1001;
 	private int m_CurrentCHTriggerIndex = 1001;
 
+	private int m_FailCount = 0;
+
 	private int m_TechStatusActive = 2;
 	private int m_TechStatusObtainable = 1;
 
@@ -153,12 +155,11 @@ public partial class RMScript : RandomMap
 	}
 
 	/// <summary>
-	/// This creates the "Player Destroy All Buildings" effect, exactly the same as
-	/// TriggerEffect_PlayerDestroyAllBuildings.
+	/// This creates the "Player Destroy All Units" effect.
 	/// </summary>
 	public void TriggerEffect_PlayerDestroyAllUnits(int playerID)
 	{
-		AddTriggerEffect("Player Destroy All Buildings");
+		AddTriggerEffect("Player Destroy All Units");
 		SetTriggerEffectParamInt("Player", playerID);
 	}
 
