@@ -546,32 +546,32 @@ public partial class RMScript : RandomMap
 		SetStatusText("", 0.5f);
 
 		// Create Lake
-        Area lake2 = new Area("big lake");
+        Area lake = new Area("big lake");
         // At 0.2 of the map the lake is the largest single area. Because SetWarnFailure is false,
         // a failed build is silent and the rest of the map still generates.
-        lake2.SetSize(0.2f, 0.2f);
-        lake2.SetWaterType(waterType);
-        lake2.SetBaseHeight(4.0f);
-        lake2.AddToClass(waterClass);
-        lake2.AddConstraint(avoidAll);
-        lake2.AddConstraint(avoidPlayer);
+        lake.SetSize(0.2f, 0.2f);
+        lake.SetWaterType(waterType);
+        lake.SetBaseHeight(4.0f);
+        lake.AddToClass(waterClass);
+        lake.AddConstraint(avoidAll);
+        lake.AddConstraint(avoidPlayer);
         // Turning off the world circle lets the lake reach past the playable circle toward the map
         // corners along its diagonal.
-        lake2.SetObeyWorldCircleConstraint(false);
-        lake2.SetMinBlobs(3);
-        lake2.SetMaxBlobs(5);
-        lake2.SetMinBlobDistance(20.0f);
-        lake2.SetMaxBlobDistance(30.0f);
+        lake.SetObeyWorldCircleConstraint(false);
+        lake.SetMinBlobs(3);
+        lake.SetMaxBlobs(5);
+        lake.SetMinBlobDistance(20.0f);
+        lake.SetMaxBlobDistance(30.0f);
         // This location is overwritten by SetLocation(0.5, 0.5) below, so the lake's centre is the
         // map centre. The influence segment then stretches it along the diagonal from (0.98, 0.98)
         // to (0, 0).
-        lake2.SetLocation(0.2f, 0.98f);
-        lake2.SetCoherence(0.5f);
-        lake2.SetSmoothDistance(25);
-        lake2.SetLocation(0.5f, 0.5f);
-        lake2.AddInfluenceSegment(0.98f, 0.98f, 0.0f, 0.0f);
-        lake2.SetWarnFailure(false);
-        lake2.Build();
+        lake.SetLocation(0.2f, 0.98f);
+        lake.SetCoherence(0.5f);
+        lake.SetSmoothDistance(25);
+        lake.SetLocation(0.5f, 0.5f);
+        lake.AddInfluenceSegment(0.98f, 0.98f, 0.0f, 0.0f);
+        lake.SetWarnFailure(false);
+        lake.Build();
         int forestCount = 12;
 
 		// Create Hills
