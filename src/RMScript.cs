@@ -400,9 +400,9 @@ public partial class RMScript : RandomMap
 		// With the default 42000 tiles this gives (int)(2 * 204.94) = 409, so the map is 409 m by
 		// 409 m. All three size variants currently hold 42000, so Small and Large produce the same
 		// dimensions.
-		int mapSize = (int)(2.0 * Math.Sqrt((double)m_PlayerTiles));
+		int mapSize = (int)(2.0 * Math.Sqrt(m_PlayerTiles));
 		Info("Map size=" + mapSize + "m x " + mapSize + "m");
-		SetMapSize((float)mapSize, (float)mapSize);
+		SetMapSize(mapSize, mapSize);
         
 		// RandInt is used here with an inclusive upper bound, as rnd == 2 is tested below. A value
 		// of 1 leaves the Greek Isles default in place.
